@@ -1,0 +1,12 @@
+namespace BestHTTP.Authentication
+{
+	/// <summary>
+	/// Unknown is 0, the default.
+	/// </summary>
+	public enum AuthenticationTypes
+	{
+		Unknown,
+		Basic,
+		Digest
+	}
+}

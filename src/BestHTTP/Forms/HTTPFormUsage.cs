@@ -1,0 +1,13 @@
+namespace BestHTTP.Forms
+{
+	/// <summary>
+	/// Automatic is 0, the default.
+	/// </summary>
+	public enum HTTPFormUsage
+	{
+		Automatic,
+		UrlEncoded,
+		Multipart,
+		Unity
+	}
+}

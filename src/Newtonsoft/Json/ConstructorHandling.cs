@@ -1,0 +1,11 @@
+namespace Newtonsoft.Json
+{
+	public enum ConstructorHandling
+	{
+		/// <summary>
+		/// Default is 0.
+		/// </summary>
+		Default,
+		AllowNonPublicDefaultConstructor
+	}
+}

@@ -1,0 +1,11 @@
+namespace Newtonsoft.Json
+{
+	public enum Formatting
+	{
+		/// <summary>
+		/// None is 0.
+		/// </summary>
+		None,
+		Indented
+	}
+}
