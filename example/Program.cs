@@ -1,0 +1,86 @@
+using System;
+using System.Globalization;
+using System.Text;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The engine's host part: loads the level, then plays it from commands read one a line, and after
+/// each prints a text picture of the scene.
+/// </summary>
+public static class Program
+{
+	const float FrameTime = 1f / 60;
+	static readonly CultureInfo Invariant = CultureInfo.InvariantCulture;
+
+	public static void Main(string[] args)
+	{
+		Start(args);
+		Console.WriteLine(Picture());
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			if (line.Trim().Length == 0)
+				continue;
+			Do(line.Trim());
+			Console.WriteLine(Picture());
+		}
+	}
+
+	public static void Start(params string[] args)
+	{
+		Engine.Reset();
+		Engine.RegisterLevel(MainLevel.Name, MainLevel.Build);
+		Application.LoadLevel(MainLevel.Name);
+	}
+
+	/// <summary>
+	/// A number lets that many seconds pass; "tap" is a frame with the mouse button pressed, "key M"
+	/// one with that key; "Type.Method" presses the button wired to that script method.
+	/// </summary>
+	public static void Do(string command)
+	{
+		float seconds;
+		try
+		{
+			if (float.TryParse(command, NumberStyles.Float, Invariant, out seconds))
+			{
+				for (int i = 0; i < Math.Round(seconds / FrameTime); i++)
+					Engine.Frame(FrameTime);
+			}
+			else if (command == "tap")
+				Engine.Frame(FrameTime, true);
+			else if (command.StartsWith("key "))
+				Engine.Frame(FrameTime, false, (KeyCode)Enum.Parse(typeof(KeyCode), command.Substring(4), true));
+			else if (!MainLevel.Press(command))
+				Console.WriteLine("No button for " + command + " shows.");
+		}
+		// As the engine's console does, the exception is printed and the game goes on.
+		catch (Exception e)
+		{
+			Console.WriteLine(e);
+		}
+	}
+
+	/// <summary>
+	/// The time, then each live, active object with a sprite or a text.
+	/// </summary>
+	public static string Picture()
+	{
+		var picture = new StringBuilder(string.Format(Invariant, "t {0:0.00} s", Time.time));
+		foreach (var gameObject in Engine.Objects())
+		{
+			var sprite = gameObject.GetComponent<SpriteRenderer>();
+			var label = gameObject.GetComponent<Text>();
+			if (sprite == null && label == null)
+				continue;
+			var at = gameObject.transform.position;
+			picture.AppendFormat(Invariant, "\n  {0} ({1:0.00}, {2:0.00})", gameObject.name, at.x, at.y);
+			if (label != null)
+				picture.Append(" \"" + label.text + "\"");
+			if (sprite != null)
+				picture.AppendFormat(Invariant, " alpha {0:0.00}", sprite.color.a);
+		}
+		return picture.ToString();
+	}
+}
