@@ -5,12 +5,13 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Builds the level as its scene file would hold it, with the values that the scripts leave to the
-/// scene. Every sprite is a blank placeholder.
+/// scene. Every sprite is a placeholder: the flourish frames are named, the others blank.
 /// </summary>
 public static class MainLevel
 {
 	public const string Name = "Main";
 	const int DotLayer = 8;
+	public const string Blank = "blank";
 
 	/// <summary>
 	/// The UI buttons of the level, each wired to the script method that it calls, as "Type.Method".
@@ -147,7 +148,7 @@ public static class MainLevel
 	static GameObject Sprite(string name, Transform parent, float x, float y)
 	{
 		var sprite = Child(name, parent, x, y);
-		sprite.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
+		sprite.AddComponent<SpriteRenderer>().sprite = new Sprite { name = Blank };
 		return sprite;
 	}
 

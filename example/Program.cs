@@ -1,5 +1,6 @@
 using System;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,9 +28,13 @@ public static class Program
 		}
 	}
 
+	/// <summary>
+	/// With the argument "mobile", the game runs as on a mobile platform.
+	/// </summary>
 	public static void Start(params string[] args)
 	{
 		Engine.Reset();
+		Application.isMobilePlatform = args.Contains("mobile");
 		Engine.RegisterLevel(MainLevel.Name, MainLevel.Build);
 		Application.LoadLevel(MainLevel.Name);
 	}
@@ -63,11 +68,25 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The time, then each live, active object with a sprite or a text.
+	/// The time, the sound volume, the camera and the background's colours, then each live, active
+	/// object with a sprite or a text.
 	/// </summary>
 	public static string Picture()
 	{
-		var picture = new StringBuilder(string.Format(Invariant, "t {0:0.00} s", Time.time));
+		var picture = new StringBuilder(string.Format(Invariant, "t {0:0.00} s, volume {1:0.00}", Time.time, AudioListener.volume));
+		var camera = Camera.main;
+		if (camera)
+			picture.AppendFormat(Invariant, ", camera ({0:0.00}, {1:0.00})", camera.transform.position.x, camera.transform.position.y);
+		var background = UnityEngine.Object.FindObjectOfType<BackroundFX>();
+		if (background)
+		{
+			picture.Append(", background");
+			foreach (var colour in new[] { "_ColorA", "_ColorB", "_ColorC" })
+			{
+				var c = background.bgMaterial.GetColor(colour);
+				picture.AppendFormat(" #{0:X2}{1:X2}{2:X2}", (int)(c.r * 255), (int)(c.g * 255), (int)(c.b * 255));
+			}
+		}
 		foreach (var gameObject in Engine.Objects())
 		{
 			var sprite = gameObject.GetComponent<SpriteRenderer>();
@@ -76,10 +95,15 @@ public static class Program
 				continue;
 			var at = gameObject.transform.position;
 			picture.AppendFormat(Invariant, "\n  {0} ({1:0.00}, {2:0.00})", gameObject.name, at.x, at.y);
+			float turn = Mathf.Repeat(gameObject.transform.angle, 360), scale = gameObject.transform.localScale.x;
+			if (turn >= 0.5f && turn < 359.5f)
+				picture.AppendFormat(Invariant, " turn {0:0}", turn);
+			if (Math.Abs(scale - 1) > 0.005f)
+				picture.AppendFormat(Invariant, " scale {0:0.00}", scale);
 			if (label != null)
 				picture.Append(" \"" + label.text + "\"");
 			if (sprite != null)
-				picture.AppendFormat(Invariant, " alpha {0:0.00}", sprite.color.a);
+				picture.AppendFormat(Invariant, "{0} alpha {1:0.00}", sprite.sprite.name == MainLevel.Blank ? "" : " " + sprite.sprite.name, sprite.color.a);
 		}
 		return picture.ToString();
 	}

@@ -358,7 +358,7 @@ namespace UnityEngine
 
 		public void SetColor(string name, Color value) { colors[name] = value; }
 
-		public Color GetColor(string name) { return colors[name]; }
+		public Color GetColor(string name) { Color value; colors.TryGetValue(name, out value); return value; }
 	}
 
 	public class Sprite : Object { }
@@ -429,6 +429,7 @@ namespace UnityEngine
 			seen.Clear();
 			levels.Clear();
 			PlayerPrefs.DeleteAll();
+			AudioListener.volume = 1;
 			Time.time = 0;
 			frameCount = 0;
 			Random.generator = new System.Random(1);
