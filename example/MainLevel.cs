@@ -95,13 +95,16 @@ public static class MainLevel
 		Press(login, "PlayerCircle.LoginRegister", circle.LoginRegister);
 		Press(Label("Leaderboard Button", links.transform, "Leaderboard"), "PlayerCircle.ShowLeaderboard", circle.ShowLeaderboard);
 		Press(Label("Achievements Button", links.transform, "Achievements"), "PlayerCircle.ShowAchievements", circle.ShowAchievements);
-		var sponsor = Sprite("Sponsor Logo", links.transform, 0, 0).AddComponent<SponsorLink>();
+		// Outside Game, so that they outlive the site lock and lead a player on another site to the
+		// sponsor's.
+		var sponsorLinks = new GameObject("Sponsor Links").transform;
+		var sponsor = Sprite("Sponsor Logo", sponsorLinks, 0, 0).AddComponent<SponsorLink>();
 		Press(sponsor.gameObject, "SponsorLink.GotoLink", sponsor.GotoLink);
-		var moreGames = Label("More Games", links.transform, "More games").AddComponent<SponsorLink>();
+		var moreGames = Label("More Games", sponsorLinks, "More games").AddComponent<SponsorLink>();
 		moreGames.isMoreGames = true;
 		moreGames.linkType = "g_moregames";
 		Press(moreGames.gameObject, "SponsorLink.GotoLink", moreGames.GotoLink);
-		var portal = Sprite("Portal Logo", links.transform, 0, 0).AddComponent<SponsorLinkIDNet>();
+		var portal = Sprite("Portal Logo", sponsorLinks, 0, 0).AddComponent<SponsorLinkIDNet>();
 		Press(portal.gameObject, "SponsorLinkIDNet.GotoLink", portal.GotoLink);
 		siteLock.allowedSites = sponsor.sponsorSites;
 

@@ -29,12 +29,15 @@ public static class Program
 	}
 
 	/// <summary>
-	/// With the argument "mobile", the game runs as on a mobile platform.
+	/// With a page address, the game runs as a web build on that page, else as a desktop one; with
+	/// the argument "mobile", as on a mobile platform.
 	/// </summary>
 	public static void Start(params string[] args)
 	{
 		Engine.Reset();
 		Application.isMobilePlatform = args.Contains("mobile");
+		Application.absoluteURL = args.FirstOrDefault(a => a != "mobile") ?? "";
+		Application.platform = Application.absoluteURL == "" ? RuntimePlatform.LinuxPlayer : RuntimePlatform.WebGLPlayer;
 		Engine.RegisterLevel(MainLevel.Name, MainLevel.Build);
 		Application.LoadLevel(MainLevel.Name);
 	}
@@ -58,7 +61,7 @@ public static class Program
 			else if (command.StartsWith("key "))
 				Engine.Frame(FrameTime, false, (KeyCode)Enum.Parse(typeof(KeyCode), command.Substring(4), true));
 			else if (!MainLevel.Press(command))
-				Console.WriteLine("No button for " + command + " shows.");
+				Console.WriteLine("No button for " + command + " can be pressed.");
 		}
 		// As the engine's console does, the exception is printed and the game goes on.
 		catch (Exception e)

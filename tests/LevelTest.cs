@@ -15,6 +15,10 @@ public abstract class LevelTest
 
 	protected LevelTest()
 	{
+		// The portal stand-in outlives a run, as the portal does: each test begins signed out.
+		Idnet.User.Current = null;
+		Idnet.I.Highscores.Clear();
+		Idnet.I.Achievements.Clear();
 		Program.Start();
 		circle = Object.FindObjectOfType<PlayerCircle>();
 	}
