@@ -16,13 +16,11 @@ public static class MainLevel
 	/// <summary>
 	/// The UI buttons of the level, each wired to the script method that it calls, as "Type.Method".
 	/// </summary>
-	public static readonly List<KeyValuePair<string, Button>> buttons = new List<KeyValuePair<string, Button>>();
-	static readonly Dictionary<Button, Action> presses = new Dictionary<Button, Action>();
+	static readonly List<Tuple<string, Button, Action>> buttons = new List<Tuple<string, Button, Action>>();
 
 	public static void Build()
 	{
 		buttons.Clear();
-		presses.Clear();
 
 		// Prefabs sit under an inactive holder so that they don't run.
 		var prefabs = new GameObject("Prefabs");
@@ -123,10 +121,10 @@ public static class MainLevel
 	{
 		foreach (var wired in buttons)
 		{
-			var button = wired.Value;
-			if (wired.Key == method && button && button.enabled && button.gameObject.activeInHierarchy)
+			var button = wired.Item2;
+			if (wired.Item1 == method && button && button.enabled && button.gameObject.activeInHierarchy)
 			{
-				presses[button]();
+				wired.Item3();
 				return true;
 			}
 		}
@@ -135,9 +133,7 @@ public static class MainLevel
 
 	static void Press(GameObject gameObject, string method, Action press)
 	{
-		var button = gameObject.AddComponent<Button>();
-		buttons.Add(new KeyValuePair<string, Button>(method, button));
-		presses[button] = press;
+		buttons.Add(Tuple.Create(method, gameObject.AddComponent<Button>(), press));
 	}
 
 	static GameObject Child(string name, Transform parent, float x, float y)

@@ -21,9 +21,10 @@ public static class Program
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
-			if (line.Trim().Length == 0)
+			line = line.Trim();
+			if (line.Length == 0)
 				continue;
-			Do(line.Trim());
+			Do(line);
 			Console.WriteLine(Picture());
 		}
 	}
