@@ -89,9 +89,9 @@ public class Dot : MonoBehaviour {
 			pos = new Vector3(distanceToNext, 0, 0);
 		}
 		
-		// The raw dot product is compared, so this threshold depends on both vectors' lengths, not
-		// only the angle.
-		if(Vector3.Dot(toPrevious, pos) > 0.75f)
+		// Both are normalised, so only the angle counts: within about 41° of the previous dot the
+		// next one is put on the far side instead.
+		if(Vector3.Dot(toPrevious.normalized, pos.normalized) > 0.75f)
 		{
 			pos = -toPrevious.normalized * distanceToNext;
 		}

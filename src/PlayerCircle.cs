@@ -104,8 +104,8 @@ public class PlayerCircle : MonoBehaviour {
 			});
 		}
 	
-		// curPoints / 10 is integer division: 25 points need at least 2 bullseyes.
-		if (numBullseyes >= curPoints / 10) {
+		// At least a tenth of the points, and at least one bullseye: 25 points need 3 bullseyes.
+		if (numBullseyes > 0 && numBullseyes * 10 >= curPoints) {
 			Idnet.AchievementUnlocker ach = new Idnet.AchievementUnlocker("10 Percent Awesome", "YOUR_ACHIEVEMENT_KEY_1");
 			Idnet.I.UnlockAchievement(ach, (unlockException) => {
 

@@ -14,7 +14,8 @@ public class SponsorLink : MonoBehaviour
 
     public void GotoLink()
     {
-        string host = new Uri(Application.absoluteURL).Host;
+        // A non-web build has no page address, and so no host.
+        string host = Application.absoluteURL == "" ? "" : new Uri(Application.absoluteURL).Host;
         string url = "http://www.y8.com/";
         url += "?utm_source=" + host;
         url += "&utm_medium=" + linkType;
@@ -32,8 +33,8 @@ public class SponsorLink : MonoBehaviour
         string thisURL = Application.absoluteURL.Split('/')[2];
         for (int i = 0; i < sponsorSites.Length; i++)
         {
-            // True when the host ends with a listed site.
-            if (thisURL.IndexOf(sponsorSites[i]) >= 0 && thisURL.IndexOf(sponsorSites[i]) == (thisURL.Length - sponsorSites[i].Length))
+            // True when the host is a listed site or one of its subdomains.
+            if (thisURL == sponsorSites[i] || thisURL.EndsWith("." + sponsorSites[i]))
             {
                 return true;
             }

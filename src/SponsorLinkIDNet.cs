@@ -25,8 +25,8 @@ public class SponsorLinkIDNet : MonoBehaviour
         string thisURL = Application.absoluteURL.Split('/')[2];
         for (int i = 0; i < sponsorSites.Length; i++)
         {
-            // Suffix match on the host, as in SponsorLink.
-            if (thisURL.IndexOf(sponsorSites[i]) >= 0 && thisURL.IndexOf(sponsorSites[i]) == (thisURL.Length - sponsorSites[i].Length))
+            // The host is a listed site or one of its subdomains, as in SponsorLink.
+            if (thisURL == sponsorSites[i] || thisURL.EndsWith("." + sponsorSites[i]))
             {
                 return true;
             }

@@ -40,7 +40,7 @@ public abstract class LevelTest
 	{
 		Program.Do("PlayerCircle.StartGame");
 		LandWithin(1.5f);
-		Program.Do("0.5");
+		Program.Do("0.3");
 		Program.Do("tap");
 	}
 }

@@ -90,7 +90,7 @@ public class PlayTests : LevelTest
 		LandWithin(1.5f);
 		Program.Do("tap");
 		Assert.False(circle.gameOver);
-		Program.Do("0.5");
+		Program.Do("0.3");
 		Program.Do("tap");
 
 		Assert.True(circle.gameOver);

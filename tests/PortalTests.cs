@@ -93,14 +93,17 @@ public class PortalTests : LevelTest
 	public void SignedInGamePostsItsScoreAndTheButtonsShowWhatItReached()
 	{
 		Program.Do("PlayerCircle.LoginRegister");
-		LoseAfterOneLanding();
+		Program.Do("PlayerCircle.StartGame");
+		LandWithin(0.3f);
+		Program.Do("0.3");
+		Program.Do("tap");
 
 		string shown = Printed(() =>
 		{
 			Program.Do("PlayerCircle.ShowLeaderboard");
 			Program.Do("PlayerCircle.ShowAchievements");
 		});
-		Assert.Contains("1. " + Environment.UserName + " 1\n", shown);
+		Assert.Contains("1. " + Environment.UserName + " 2\n", shown);
 		Assert.Contains("\n  10 Percent Awesome", shown);
 	}
 
@@ -123,6 +126,8 @@ public class PortalTests : LevelTest
 		Program.Do("PlayerCircle.LoginRegister");
 		Assert.Equal(new[] { "10 Percent Awesome", "50 Bullseyes", "100 Bullseyes", "Score 50", "Score 100", "Score 250" }, Reached(250, 100));
 		Assert.Equal(new[] { "Score 50" }, Reached(50, 4));
+		// Under ten points a tenth rounds down to no bullseye at all, which must not count.
+		Assert.Empty(Reached(9, 0));
 		Assert.Equal(new[] { "10 Percent Awesome", "50 Bullseyes", "Score 50", "Score 100" }, Reached(249, 99));
 	}
 }
