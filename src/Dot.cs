@@ -43,10 +43,10 @@ public class Dot : MonoBehaviour {
 		float startAlpha = 1;
 		float endAlpha = 0;
 		
-		float startTIme = Time.time;
-		while(startTIme + fadeTime > Time.time)
+		float startTime = Time.time;
+		while(startTime + fadeTime > Time.time)
 		{
-			float t = (Time.time - startTIme) / (fadeTime);
+			float t = (Time.time - startTime) / (fadeTime);
 			
 			renderer.color = new Color(renderer.color.r, renderer.color.g, renderer.color.b, Mathf.Lerp(startAlpha, endAlpha, t));
 			
@@ -64,10 +64,10 @@ public class Dot : MonoBehaviour {
 		float startAlpha = 0;
 		float endAlpha = 1;
 		
-		float startTIme = Time.time;
-		while(startTIme + fadeTime > Time.time)
+		float startTime = Time.time;
+		while(startTime + fadeTime > Time.time)
 		{
-			float t = (Time.time - startTIme) / (fadeTime);
+			float t = (Time.time - startTime) / (fadeTime);
 			
 			renderer.color = new Color(renderer.color.r, renderer.color.g, renderer.color.b, Mathf.Lerp(startAlpha, endAlpha, t));
 			

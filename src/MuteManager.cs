@@ -6,9 +6,9 @@ public class MuteManager : MonoBehaviour {
 	void Start () 
 	{
 		// IsMuted persists between sessions; 0 means volume 0.75, anything else mutes.
-		int editorsMute = PlayerPrefs.GetInt("IsMuted", 0);
+		int isMuted = PlayerPrefs.GetInt("IsMuted", 0);
 		
-		if (editorsMute == 0)
+		if (isMuted == 0)
 			AudioListener.volume = 0.75f;
 		else
 			AudioListener.volume = 0;
@@ -20,9 +20,9 @@ public class MuteManager : MonoBehaviour {
 		// Toggles and saves the state.
 		if (Input.GetKeyDown(KeyCode.M))
 		{
-			int editorsMute = PlayerPrefs.GetInt("IsMuted", 0);
+			int isMuted = PlayerPrefs.GetInt("IsMuted", 0);
 			
-			if (editorsMute == 0)
+			if (isMuted == 0)
 			{
 				AudioListener.volume = 0;
 				PlayerPrefs.SetInt("IsMuted", 1);
