@@ -8,21 +8,21 @@ public class CameraPlayerFollow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		float newX = player.transform.position.y;
-		float newY = player.transform.position.x;
-		float curX = transform.position.y;
-		float curY = transform.position.x;
-		float diffX = newX - curX;
+		float newY = player.transform.position.y;
+		float newX = player.transform.position.x;
+		float curY = transform.position.y;
+		float curX = transform.position.x;
 		float diffY = newY - curY;
+		float diffX = newX - curX;
 
 		
 		// The camera stays put while the player is within padding on an axis, then trails exactly
 		// padding behind.
-		if (diffX < -padding) curX = newX + padding;
-		if (diffX > padding) curX = newX - padding;
 		if (diffY < -padding) curY = newY + padding;
 		if (diffY > padding) curY = newY - padding;
+		if (diffX < -padding) curX = newX + padding;
+		if (diffX > padding) curX = newX - padding;
 		
-		transform.position = new Vector3(curY, curX, 0);
+		transform.position = new Vector3(curX, curY, 0);
 	}
 }
