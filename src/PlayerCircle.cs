@@ -157,9 +157,6 @@ public class PlayerCircle : MonoBehaviour {
 		// landing.
 		landedDot.SendMessage ("SpawnNext", new NextParams (numMoves, myDot.transform));
 
-		Vector2 dist = new Vector2 (landedDot.transform.position.x, landedDot.transform.position.y);
-		Vector2 dioca = new Vector2 (myDot.transform.position.x, myDot.transform.position.y);
-
 		// Pitch rises linearly from 0.5 at 0 moves to 2 at 75 moves; 30 moves gives 0.5 + 1.5 ×
 		// 0.4 = 1.1.
 		audio.pitch = Mathf.Clamp (Mathf.Lerp (0.5f, 2f, Mathf.InverseLerp (0, 75, numMoves)), 0.5f, 2);
@@ -172,10 +169,10 @@ public class PlayerCircle : MonoBehaviour {
 			didStartMusic = true;
 		}
 
-		float dist2 =Vector2.Distance (landedDot.transform.position, myDot.transform.position);
+		float distance =Vector2.Distance (landedDot.transform.position, myDot.transform.position);
 		// A bullseye means landing within bullseyeDistance world units of the dot's centre and is
 		// worth one extra point.
-		if (dist2 <= bullseyeDistance) {
+		if (distance <= bullseyeDistance) {
 			curPoints ++;
 			numBullseyes ++;
 
